@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays enemy animations and sends ReloadComplete once a reload clip has finished.
+/// </summary>
+public class GangsterAnimNew : MonoBehaviour {
+
+    string preAimName;
+    bool bReload;
+    bool bTest;
+    AnimationState shoot=null;
+	void Start () {
+        animation.Stop();
+        animation.wrapMode = WrapMode.Loop;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Reload is played once, so isPlaying going false marks the end of the clip.
+        if (bReload && !animation.isPlaying)
+        {
+            SendMessage("ReloadComplete");
+            bReload = false;
+        }
+        
+        // Until a looping clip is seen playing, the cross-fade is asked for again each frame.
+        if (bTest)
+        {
+            if (!animation.isPlaying)
+            {
+                animation.CrossFade(preAimName);
+            }
+            else
+            {
+                bTest = false;
+            }
+        }
+	}
+    public void playAnimByName(string animName)
+    {
+        preAimName = animName;
+        // Names starting with "death" and names containing "reload" play once. All other names
+        // loop.
+        if (animName.StartsWith("death") || animName.Contains("reload"))
+        {
+            if (animName.Contains("reload"))
+            {
+                animation[animName].wrapMode = WrapMode.Once;
+                animation.CrossFade(animName);
+                bReload = true;
+            }
+            else
+            {
+                animation[animName].wrapMode = WrapMode.Once;
+                animation.CrossFade(animName);
+            }
+            bTest = false;
+        }
+        else
+        {
+            animation.wrapMode = WrapMode.Loop;
+            animation.CrossFade(animName);
+            bTest = true;
+        }
+    }
+}
