@@ -7,10 +7,32 @@ public class AdsManager
 	//---------------------------------------------
     public static void ShowFullAds(Action action)
     {
+        if (Application.platform == RuntimePlatform.WindowsEditor || GameManager.bTestMode)
+        {
+            if (action != null)
+            {
+                action();
+            }
+        }
+        else
+        {
+            Ads.ads.showInterstitialAd(action);
+        }
 	}
 	//---------------------------------------------
     public static void ShowFullAdsNoAdLc(Action action)
     {
+        if (Application.platform == RuntimePlatform.WindowsEditor || GameManager.bTestMode)
+        {
+            if (action != null)
+            {
+                action();
+            }
+        }
+        else
+        {
+            Ads.ads.showInterstitialAdNoAdLc(action);
+        }
     }
     //---------------------------------------------
     public static void HideBanner()
@@ -28,6 +50,13 @@ public class AdsManager
     //---------------------------------------------
     public static void ShowBanner()
     {
+        if (Application.platform == RuntimePlatform.WindowsEditor || GameManager.bTestMode)
+        {
+        }
+        else
+        {
+            Ads.ads.displayBanner();
+        }
     }
     //---------------------------------------------
     public static bool HasRewardAds()
@@ -69,6 +98,10 @@ public class AdsManager
 
     public static void ShowRewardAds()
     {
+        if (HasRewardAds())
+        {
+            GetFreeCoins();
+        }
     }
 	//---------------------------------------------
 	public static void SetRemoveAds(bool b)
@@ -79,9 +112,23 @@ public class AdsManager
     //----------------------------------------------
     public static void ShowAdsLc()
     {
+        if (Application.platform == RuntimePlatform.WindowsEditor || GameManager.bTestMode)
+        {
+        }
+        else
+        {
+            Ads.ads.ShowAdsLc();
+        }
     }
     //----------------------------------------------
     public static void ShowAdsExitLc()
     {
+        if (Application.platform == RuntimePlatform.WindowsEditor || GameManager.bTestMode)
+        {
+        }
+        else
+        {
+            Ads.ads.ShowAdsExitLc();
+        }
     }
 }

@@ -16,7 +16,8 @@ public class AndroidRecMsg : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-
+        GameImp gameImp = new GameImp();
+        gameImp.SetInterface(gameImp);
 	}
 	
 	public void ReceiveFromAndroid(string str)

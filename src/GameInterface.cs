@@ -3,8 +3,7 @@ using UnityEngine;
 public class GameInterface
 {
     /// <summary>
-    /// Null until SetInterface runs, and until then every reward or pay message from AndroidRecMsg
-    /// throws a NullReferenceException.
+    /// Set by AndroidRecMsg.Start, which hands the game's GameImp to SetInterface.
     /// </summary>
     public static GameInterface gameInterface = null;
     public void SetInterface(GameInterface instance)

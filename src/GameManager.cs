@@ -75,6 +75,18 @@ public class GameManager
         }
     }
     //---------------------------------------------
+    public static void OpenPrivateURL()
+    {
+        if (Application.platform == RuntimePlatform.WindowsEditor || bTestMode)
+        {
+        }
+        else
+        {
+            AdsManager.SetResumeAd(false);
+            U3dCall.OpenPrivateURL();
+        }
+    }
+    //---------------------------------------------
     public static void ShowLeaderboardsRequested()
     {
         if (Application.platform == RuntimePlatform.WindowsEditor || bTestMode)
@@ -131,6 +143,10 @@ public class GameManager
     //---------------------------------------------
     public static void LoadGame(Action action)
     {
+        if (action != null)
+        {
+            action();
+        }
     }
     //---------------------------------------------
     public static void GamePause(Action action)
@@ -207,5 +223,9 @@ public class GameManager
     //---------------------------------------------
     public static void MoreGame(Action action)
     {
+        if (action != null)
+        {
+            action();
+        }
     }
 }

@@ -103,11 +103,13 @@ public class MenuLineFire : MonoBehaviour
 	public void ShowExitDialogDeleay()
 	{
 		AdsManager.ShowAdsExitLc();
+		ExitLineFire.exitLineFire.ShowExit(true);
 	}
 	
 	public void ShowMoreGames()
 	{
 		AdsManager.ShowAdsLc();
+		ExitLineFire.exitLineFire.ShowExit(false);
 	}
 	
 	public void ShowMenu()

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AdjustMinMap : MonoBehaviour
+{
+	public static GameObject minMap;
+
+	void Start()
+	{
+		minMap=gameObject;
+	}
+}

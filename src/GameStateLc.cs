@@ -1,0 +1,7 @@
+public enum GameStateLc
+{
+	MENU,
+	PAUSE,
+	GAMEOVER,
+	EXIT
+}

@@ -1,0 +1,6 @@
+// Stand-in for Standard Assets' on-screen Joystick: an empty component, as nothing here touches it.
+using UnityEngine;
+
+public class Joystick : MonoBehaviour
+{
+}
