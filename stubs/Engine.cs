@@ -76,7 +76,7 @@ namespace UnityEngine
                     Resume(p);
                 }
             }
-            routines.RemoveAll(p => p.stopped || p.owner.destroyed);
+            routines.RemoveAll(p => p.stopped);
             Input.keys.Clear();
         }
 

@@ -19,15 +19,7 @@ namespace UnityEngine
 
         public static void Destroy(Object o)
         {
-            if (o is GameObject)
-            {
-                ((GameObject)o).DestroyTree();
-            }
-            else if (o is Component)
-            {
-                ((Component)o).gameObject.components.Remove((Component)o);
-                o.destroyed = true;
-            }
+            ((GameObject)o).DestroyTree();
         }
 
         /// <summary>A copy of a GameObject, with the same tag, put in the scene.</summary>

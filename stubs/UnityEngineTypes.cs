@@ -94,11 +94,6 @@ namespace UnityEngine
         {
             return (r, g, b, a).GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return this == white ? "white" : this == red ? "red" : "(" + r + ", " + g + ", " + b + ", " + a + ")";
-        }
     }
 
     public class Camera : Component
