@@ -42,20 +42,20 @@ public class LevelLineFire : MonoBehaviour
 			// from 1, so the index is curMap-1.
 			int curLevel=(GameData.level_DefaultMode_MAP[GameData.curMap-1]);
 				// A banner stays visible only while its unlock is still ahead, so it is hidden
-				// past level 3 or once M16 is owned.
-				if(curLevel>3||GameData.bUnlockM16)
+				// from level 3 or once M16 is owned.
+				if(curLevel>=3||GameData.bUnlockM16)
 				m16.SetActive(false);
 			else
 				m16.SetActive(true);
 
 			
-			if(curLevel>6||GameData.bUnlockPHSS)
+			if(curLevel>=6||GameData.bUnlockPHSS)
 				phss.SetActive(false);
 			else
 				phss.SetActive(true);
 
 			
-			if(curLevel>9||GameData.bUnlockAllGuns)
+			if(curLevel>=9||GameData.bUnlockAllGuns)
 				allguns.SetActive(false);
 			else
 				allguns.SetActive(true);
@@ -162,6 +162,7 @@ public class LevelLineFire : MonoBehaviour
 				GameData.curMode=GameMode.Level;
 			else
 				GameData.curMode=GameMode.Custom;
+			ShowUnlockGuns();
 			
 			if(GameData.curMode==GameMode.Level)
 			{

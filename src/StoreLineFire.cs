@@ -108,8 +108,9 @@ public class StoreLineFire : MonoBehaviour
                 shopObj.SetActiveRecursively(false);
                 rankObj.SetActive(false);
                 // Inverse of OnSensitivity, so the slider goes back to the stored value. For
-                // example, 0.53 becomes (0.53 - 0.03) * 100 = 50, which gives 0.5.
-                sensitivity.sliderValue = (int)((GameData.sensitivityValue - 0.03f) * 100)*0.01f;
+                // example, 0.53 becomes (0.53 - 0.03) * 100 = 50, which gives 0.5; rounded, as the
+                // float difference can fall just below the hundredth.
+                sensitivity.sliderValue = Mathf.RoundToInt((GameData.sensitivityValue - 0.03f) * 100)*0.01f;
                 break;
             case GameState.GAMESWITCHWEAPONS:
                 GameData.gameState = GameState.GAMESWITCHWEAPONS;

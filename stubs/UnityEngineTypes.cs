@@ -59,6 +59,11 @@ namespace UnityEngine
         {
             return Math.Abs(f);
         }
+
+        public static int RoundToInt(float f)
+        {
+            return (int)Math.Round(f);
+        }
     }
 
     public struct Color

@@ -152,7 +152,10 @@ public class GameTests
     [Fact]
     public void SensitivitySliderSetsTheValueAndItsLabel()
     {
-        Do("Menu MenuBtnResponse PlayBtn", "Store ResponseStoreBtn SettingsBtn", "slide sensitivity 0.456", "Store OnSensitivity");
+        GameData.sensitivityValue = 0.53f;
+        Do("Menu MenuBtnResponse PlayBtn", "Store ResponseStoreBtn SettingsBtn", "Store OnSensitivity");
+        Assert.Equal(0.53f, GameData.sensitivityValue);
+        Do("slide sensitivity 0.456", "Store OnSensitivity");
         Assert.Equal(0.48, GameData.sensitivityValue, 4);
         Assert.Equal("Adjust Sensitivity:" + GameData.sensitivityValue, Text("sensitivityLabel"));
     }
