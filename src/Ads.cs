@@ -33,10 +33,9 @@ public class Ads : AdsFromResume
 
     public bool hasRewardAds()
     {
-        bool hasRewardAds = false;
         // AndroidJavaClass only works on Android, and a new handle is made on every call.
         AndroidJavaClass ujc = new AndroidJavaClass("lc.lcsdk.AdsManager");
-        hasRewardAds = ujc.GetStatic<bool>("hasRewardAds");
+        bool hasRewardAds = ujc.GetStatic<bool>("hasRewardAds");
         LogsLc.Log("HasRewardAds" + hasRewardAds);
         return hasRewardAds;
     }

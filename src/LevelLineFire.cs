@@ -179,8 +179,7 @@ public class LevelLineFire : MonoBehaviour
 		{
 			// Slot names are "Level1" to "Level15"; on page 1 slot 3 gives level 15*1+3 = 18.
 			int l=int.Parse(btnname.Replace("Level",string.Empty))+levelCount*curPage;
-			int selectCount=1;
-			selectCount=GameData.level_DefaultMode_MAP[GameData.curMap-1];
+			int selectCount=GameData.level_DefaultMode_MAP[GameData.curMap-1];
 			
 			// Only levels up to the highest reached can be picked; clicks on locked levels are
 			// ignored.
@@ -210,7 +209,7 @@ public class LevelLineFire : MonoBehaviour
 		gCount.text=string.Empty+GameData.gCount_CustomMode;
 		
 		// Inverse of OnIntelligent, so reopening the panel shows the slider where it was left.
-		intelligentUISlider.sliderValue=(int)(GameData.terroristsIntelligent-1)*0.01f;
+		intelligentUISlider.sliderValue=(GameData.terroristsIntelligent-1)*0.01f;
 	}
 	
 	private void ShowLevel(bool bSelectedLevel)

@@ -152,7 +152,7 @@ public class PlayLineFire : MonoBehaviour
 				{
 					if(!playerScript)
 					{
-						playerScript=GameObject.Find("_Player").GetComponent<Player>() as Player;
+						playerScript=GameObject.Find("_Player").GetComponent<Player>();
 					}
 					if(playerScript.bSquat)
 					{
@@ -182,7 +182,7 @@ public class PlayLineFire : MonoBehaviour
 			nohideObj.SetActiveRecursively(true);
 			if(!playerScript)
 			{
-				playerScript=GameObject.Find("_Player").GetComponent<Player>() as Player;
+				playerScript=GameObject.Find("_Player").GetComponent<Player>();
 			}
 			if(playerScript)
 				playerScript.DoNoHide();
@@ -193,7 +193,7 @@ public class PlayLineFire : MonoBehaviour
 			nohideObj.SetActiveRecursively(false);
 			if(!playerScript)
 			{
-				playerScript=GameObject.Find("_Player").GetComponent<Player>() as Player;
+				playerScript=GameObject.Find("_Player").GetComponent<Player>();
 			}
 			if(playerScript)
 				playerScript.DoHide();
@@ -339,7 +339,7 @@ public class PlayLineFire : MonoBehaviour
 		{
 			yd.SetActive(true);
 			GameData.saveDescCount(GameData.descCount+1);
-			base.Invoke("HideYD",10);
+			Invoke("HideYD",10);
 		}
 		else
 		{

@@ -255,8 +255,7 @@ public class StoreLineFire : MonoBehaviour
                     var newIndex = index - 1;
                     if (!GameData.mapBActivate[newIndex])
                     {
-                        int res;
-                        res = GameData.Buy("1", GameData.mapPrice[newIndex - 1]);
+                        int res = GameData.Buy("1", GameData.mapPrice[newIndex - 1]);
                         // A result of 0 means the purchase did not go through. The selection is
                         // left as it was and the level panel is not opened.
                         if (res != 0)
