@@ -144,9 +144,9 @@ public class PlayLineFire : MonoBehaviour
 		else if(("SlightBtn").Equals(btnname))
 		{
 			Player.bPressedSightBtn=true;
-			// The hide and shoot buttons apply only to guns 4 and 1 when aiming, following the
+			// The hide and shoot buttons apply only to the USP and AWP when aiming, following the
 			// crouch state.
-			if(GameData.curSelectedGun==4||GameData.curSelectedGun==1)
+			if(GameData.curSelectedGun==(int)Gun.USP||GameData.curSelectedGun==(int)Gun.AWP)
 			{
 				if(Player.bSight)
 				{
@@ -206,9 +206,9 @@ public class PlayLineFire : MonoBehaviour
 			
 			hideObj.SetActiveRecursively(false);
 			nohideObj.SetActiveRecursively(true);
-			// Cycle: guns 4 or 1 go to 9, 9 to 8, 8 to the saved JiQiang gun, any other to the
+			// Cycle: the USP or AWP goes to 9, 9 to 8, 8 to the saved JiQiang gun, any other to the
 			// saved Awp gun.
-			if(GameData.curSelectedGun==4||GameData.curSelectedGun==1)
+			if(GameData.curSelectedGun==(int)Gun.USP||GameData.curSelectedGun==(int)Gun.AWP)
 			{
 				GameSniper.gameSniperScript.switchWeapon(9);
 			}

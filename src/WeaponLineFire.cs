@@ -67,8 +67,7 @@ public class WeaponLineFire : MonoBehaviour
                 weaponsObjs[curPage * countInPage + i].SetActiveRecursively(true);
             }
 
-            // This matches i only while countInPage is 4.
-            int ii2 = ii % 4; //当前在显示屏上的索引值
+            int ii2 = ii % countInPage; //当前在显示屏上的索引值
             if (GameData.gunBActivate[ii])
             {
                 wlocks[ii2].SetActiveRecursively(false);
