@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class GangsterAnimNew : MonoBehaviour {
 
-    string preAimName;
+    string preAnimName;
     bool bReload;
-    bool bTest;
+    bool bCheckLoop;
     AnimationState shoot=null;
 	void Start () {
         animation.Stop();
@@ -24,21 +24,21 @@ public class GangsterAnimNew : MonoBehaviour {
         }
         
         // Until a looping clip is seen playing, the cross-fade is asked for again each frame.
-        if (bTest)
+        if (bCheckLoop)
         {
             if (!animation.isPlaying)
             {
-                animation.CrossFade(preAimName);
+                animation.CrossFade(preAnimName);
             }
             else
             {
-                bTest = false;
+                bCheckLoop = false;
             }
         }
 	}
     public void playAnimByName(string animName)
     {
-        preAimName = animName;
+        preAnimName = animName;
         // Names starting with "death" and names containing "reload" play once. All other names
         // loop.
         if (animName.StartsWith("death") || animName.Contains("reload"))
@@ -54,13 +54,13 @@ public class GangsterAnimNew : MonoBehaviour {
                 animation[animName].wrapMode = WrapMode.Once;
                 animation.CrossFade(animName);
             }
-            bTest = false;
+            bCheckLoop = false;
         }
         else
         {
             animation.wrapMode = WrapMode.Loop;
             animation.CrossFade(animName);
-            bTest = true;
+            bCheckLoop = true;
         }
     }
 }

@@ -394,8 +394,8 @@ public class PlayLineFire : MonoBehaviour
 	
 	private IEnumerator ShowTime()
 	{
-		int ilt=1;
-		while(ilt>=0)
+		int secondsLeft=1;
+		while(secondsLeft>=0)
 		{
 			if(GameData.gameState!=GameState.GAMEPLAY)
 			{
@@ -404,10 +404,10 @@ public class PlayLineFire : MonoBehaviour
 			}
 			// Seconds left, rounded down; game over is fired when it reaches 0 and the loop ends
 			// below 0.
-			ilt=(int)(GameData.limitTime-(Time.time-playTime));
-			limitTime.text=string.Empty+ilt;
+			secondsLeft=(int)(GameData.limitTime-(Time.time-playTime));
+			limitTime.text=string.Empty+secondsLeft;
 			
-			if(ilt<=0)
+			if(secondsLeft<=0)
 			{
 				Player.bGameOver=true;
 				OverLineFire.overLineFireScript.showGameOver(false);

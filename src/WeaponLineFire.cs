@@ -58,39 +58,39 @@ public class WeaponLineFire : MonoBehaviour
 
         for (int i = 0; i < countInPage; i++)
         {
-            int ii = curPage * countInPage + i;//当前的索引值
+            int gun = curPage * countInPage + i;//当前的索引值
 
-            // Even when ii is past weaponsCount, the lookups below still index gunBActivate with
-            // it. With the counts as set, ii never gets past weaponsCount.
-            if (ii < weaponsCount)
+            // Even when gun is past weaponsCount, the lookups below still index gunBActivate with
+            // it. With the counts as set, gun never gets past weaponsCount.
+            if (gun < weaponsCount)
             {
                 weaponsObjs[curPage * countInPage + i].SetActiveRecursively(true);
             }
 
-            int ii2 = ii % countInPage; //当前在显示屏上的索引值
-            if (GameData.gunBActivate[ii])
+            int slot = gun % countInPage; //当前在显示屏上的索引值
+            if (GameData.gunBActivate[gun])
             {
-                wlocks[ii2].SetActiveRecursively(false);
+                wlocks[slot].SetActiveRecursively(false);
             }
             else
             {
-                wlocks[ii2].SetActiveRecursively(true);
+                wlocks[slot].SetActiveRecursively(true);
             }
 
-            if (GameData.gunBActivate[ii])
+            if (GameData.gunBActivate[gun])
             {
                 unlockPrice[i].gameObject.SetActiveRecursively(false);
                 bulletPriceBg[i].SetActiveRecursively(true);
                 unlockPriceBg[i].SetActiveRecursively(false);
                 bulletPrice[i].gameObject.SetActiveRecursively(true);
-                bulletPrice[i].text = "x10  " + GameData.gunsBulletsPrice[ii] * 10;
+                bulletPrice[i].text = "x10  " + GameData.gunsBulletsPrice[gun] * 10;
                 equip[i].SetActive(true);
 
             }
             else
             {
                 unlockPrice[i].gameObject.SetActiveRecursively(true);
-                unlockPrice[i].text = "" + GameData.gunsPrice[ii];
+                unlockPrice[i].text = "" + GameData.gunsPrice[gun];
                 bulletPriceBg[i].SetActiveRecursively(false);
                 unlockPriceBg[i].SetActiveRecursively(true);
                 bulletPrice[i].gameObject.SetActiveRecursively(false);
@@ -99,7 +99,7 @@ public class WeaponLineFire : MonoBehaviour
 
             // One gun each is equipped in the AWP/USP slot and in the other slot, so two rows can
             // show "Equiped" at once.
-            if (ii == GameData.curSelectedAwp || ii == GameData.curSelectedJiQiang)
+            if (gun == GameData.curSelectedAwp || gun == GameData.curSelectedJiQiang)
             {
                 equipLabel[i].text = "Equiped";
             }
@@ -107,10 +107,10 @@ public class WeaponLineFire : MonoBehaviour
             {
                 equipLabel[i].text = "Equip";
             }
-            bulletCount[i].text = "" + GameData.gunsBulletsClip[ii] + "/X";
+            bulletCount[i].text = "" + GameData.gunsBulletsClip[gun] + "/X";
             // DMGS and FRATES are scaled by 20 and cut to whole numbers for display.
-            dmgsLabel[i].text = "" + ((int)(GameData.DMGS[ii] * 20));
-            fratesLabel[i].text = "" + (int)(GameData.FRATES[ii] * 20);
+            dmgsLabel[i].text = "" + ((int)(GameData.DMGS[gun] * 20));
+            fratesLabel[i].text = "" + (int)(GameData.FRATES[gun] * 20);
         }
     }
 
